@@ -122,13 +122,19 @@ public static class Programa
         return 2 * Math.Atan2(rotacion.z, rotacion.w) * 180 / Math.PI;
     }
 
+    // Texto que muestra el objeto de ese nombre: el reloj o el contador de una meta.
+    public static string Texto(string objeto)
+    {
+        return GameObject.Find(objeto).GetComponent<TMP_Text>().text;
+    }
+
     private static string Estado()
     {
         ControlParticulas burbujas = GameObject.Find("Burbujas").GetComponent<ControlParticulas>();
-        string estado = GameObject.Find("Cronometro").GetComponent<TMP_Text>().text;
+        string estado = Texto("Cronometro");
         foreach (string meta in metas)
         {
-            estado += $" {meta} {GameObject.Find(meta).GetComponent<TMP_Text>().text}";
+            estado += $" {meta} {Texto(meta)}";
         }
         estado += $" inclinacion {Inclinacion():F1} burbujas {burbujas.sistemaDeParticulas.isPlaying} {burbujas.sistemaDeParticulas2.isPlaying} sonido {burbujas.sonidoB.isPlaying}";
         foreach (GameObject pez in GameObject.vivos.Where(objeto => objeto.tag != null))

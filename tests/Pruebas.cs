@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using TMPro;
 using UnityEngine;
 using Xunit;
 
@@ -15,11 +14,6 @@ public class Pruebas
     private static Vector3[] Velocidades()
     {
         return GameObject.vivos.Where(objeto => objeto.tag != null).Select(pez => pez.GetComponent<Rigidbody>().velocity).ToArray();
-    }
-
-    private static string Texto(string objeto)
-    {
-        return GameObject.Find(objeto).GetComponent<TMP_Text>().text;
     }
 
     [Fact]
@@ -72,17 +66,17 @@ public class Pruebas
     {
         Programa.ConstruirEscena(1);
         GameObject reloj = GameObject.Find("Cronometro");
-        Assert.Equal("01:00", Texto("Cronometro"));
+        Assert.Equal("01:00", Programa.Texto("Cronometro"));
         Time.deltaTime = 0.1f;
         reloj.SendMessage("Update");
-        Assert.Equal("00:59", Texto("Cronometro"));
+        Assert.Equal("00:59", Programa.Texto("Cronometro"));
         StringWriter registro = new StringWriter();
         Console.SetOut(registro);
         for (int i = 0; i < 700; i++)
         {
             reloj.SendMessage("Update");
         }
-        Assert.Equal("00:00", Texto("Cronometro"));
+        Assert.Equal("00:00", Programa.Texto("Cronometro"));
         Assert.Equal("¡Tiempo agotado!" + Environment.NewLine, registro.ToString());
     }
 
@@ -99,7 +93,7 @@ public class Pruebas
             GameObject pez = GameObject.vivos.First(objeto => objeto.tag == "Pez" + metas[i]);
             Programa.Fotograma($"Pez{metas[i]}>{metas[i]}");
             Assert.DoesNotContain(pez, GameObject.vivos);
-            Assert.Equal("1", Texto(metas[i]));
+            Assert.Equal("1", Programa.Texto(metas[i]));
             Assert.Equal(i + 1, gestor.contadorGlobal);
         }
     }
