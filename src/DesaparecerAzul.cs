@@ -22,16 +22,16 @@ public class DesaparecerAzul : MonoBehaviour
     /// <summary>
     /// Only PezAzul objects score; other tags are ignored.
     /// </summary>
-    private void OnTriggerEnter(Collider desaparecerAzul)
+    private void OnTriggerEnter(Collider otro)
     {
-        if (desaparecerAzul.gameObject.tag == "PezAzul")
+        if (otro.gameObject.tag == "PezAzul")
         {
             if (sonidoD != null)
             {
                 sonidoD.Play();
             }
             // Destroying first prevents the same fish from scoring again on a later enter.
-            Destroy(desaparecerAzul.gameObject);
+            Destroy(otro.gameObject);
             puntuacionA++;
             textoContador.text = puntuacionA.ToString();
             // Throws if gestor is unassigned, after the fish is already gone.

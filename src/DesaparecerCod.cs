@@ -20,12 +20,11 @@ public class DesaparecerCod : MonoBehaviour
     }
 
     /// <summary>
-    /// Only objects tagged PezAmarillo count here, despite the parameter name; any other fish
-    /// passes through untouched.
+    /// Only objects tagged PezAmarillo count here; any other fish passes through untouched.
     /// </summary>
-    private void OnTriggerEnter(Collider desaparecerAzul)
+    private void OnTriggerEnter(Collider otro)
     {
-        if (desaparecerAzul.gameObject.tag == "PezAmarillo")
+        if (otro.gameObject.tag == "PezAmarillo")
         {
             if (sonidoD != null)
             {
@@ -33,7 +32,7 @@ public class DesaparecerCod : MonoBehaviour
             }
             // The fish is destroyed before counting, so the same object cannot enter this trigger
             // twice and score again.
-            Destroy(desaparecerAzul.gameObject);
+            Destroy(otro.gameObject);
             puntuacionA++;
             textoContador.text = puntuacionA.ToString();
             // gestor must be assigned or this throws after the fish is already destroyed.

@@ -18,15 +18,15 @@ public class DesaparecerNaranja : MonoBehaviour
     /// <summary>
     /// Only PezNaranja objects score; each goal keeps its own count from zero.
     /// </summary>
-    private void OnTriggerEnter(Collider desaparecerAzul)
+    private void OnTriggerEnter(Collider otro)
     {
-        if (desaparecerAzul.gameObject.tag == "PezNaranja")
+        if (otro.gameObject.tag == "PezNaranja")
         {
             if (sonidoD != null)
             {
                 sonidoD.Play();
             }
-            Destroy(desaparecerAzul.gameObject);
+            Destroy(otro.gameObject);
             puntuacionA++;
             textoContador.text = puntuacionA.ToString();
             // gestor must be set, or the fish disappears without counting toward the win.
