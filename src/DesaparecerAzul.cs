@@ -4,7 +4,7 @@ using TMPro;
 public class DesaparecerAzul : MonoBehaviour
 {
     public TMP_Text textoContador;
-    private int puntuacionA = 0;
+    private int puntuacion = 0;
     public GestorDeObjetos gestor; // Referencia para gestionar el estado del juego
 
     // Referencia al sonido o sistema de audio que se activará
@@ -12,7 +12,7 @@ public class DesaparecerAzul : MonoBehaviour
 
     void Start()
     {
-        textoContador.text = puntuacionA.ToString();
+        textoContador.text = puntuacion.ToString();
     }
 
     void Update()
@@ -32,8 +32,8 @@ public class DesaparecerAzul : MonoBehaviour
             }
             // Destroying first prevents the same fish from scoring again on a later enter.
             Destroy(otro.gameObject);
-            puntuacionA++;
-            textoContador.text = puntuacionA.ToString();
+            puntuacion++;
+            textoContador.text = puntuacion.ToString();
             // Throws if gestor is unassigned, after the fish is already gone.
             gestor.ContarObjeto(); // Incrementar contador en el gestor
         }

@@ -4,7 +4,7 @@ using TMPro;
 public class DesaparecerCod : MonoBehaviour
 {
     public TMP_Text textoContador;
-    private int puntuacionA = 0;
+    private int puntuacion = 0;
     public GestorDeObjetos gestor; // Referencia para gestionar el estado del juego
 
     // Referencia al sonido o sistema de audio que se activará
@@ -12,7 +12,7 @@ public class DesaparecerCod : MonoBehaviour
 
     void Start()
     {
-        textoContador.text = puntuacionA.ToString();
+        textoContador.text = puntuacion.ToString();
     }
 
     void Update()
@@ -33,8 +33,8 @@ public class DesaparecerCod : MonoBehaviour
             // The fish is destroyed before counting, so the same object cannot enter this trigger
             // twice and score again.
             Destroy(otro.gameObject);
-            puntuacionA++;
-            textoContador.text = puntuacionA.ToString();
+            puntuacion++;
+            textoContador.text = puntuacion.ToString();
             // gestor must be assigned or this throws after the fish is already destroyed.
             gestor.ContarObjeto(); // Incrementar contador en el gestor
         }

@@ -4,7 +4,7 @@ using TMPro;
 public class DesaparecerNaranja : MonoBehaviour
 {
     public TMP_Text textoContador;
-    private int puntuacionA = 0;
+    private int puntuacion = 0;
     public GestorDeObjetos gestor; // Referencia para gestionar el estado del juego
 
     // Referencia al sonido o sistema de audio que se activará
@@ -12,7 +12,7 @@ public class DesaparecerNaranja : MonoBehaviour
 
     void Start()
     {
-        textoContador.text = puntuacionA.ToString();
+        textoContador.text = puntuacion.ToString();
     }
 
     /// <summary>
@@ -27,8 +27,8 @@ public class DesaparecerNaranja : MonoBehaviour
                 sonidoD.Play();
             }
             Destroy(otro.gameObject);
-            puntuacionA++;
-            textoContador.text = puntuacionA.ToString();
+            puntuacion++;
+            textoContador.text = puntuacion.ToString();
             // gestor must be set, or the fish disappears without counting toward the win.
             gestor.ContarObjeto(); // Incrementar contador en el gestor
         }
