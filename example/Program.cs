@@ -11,7 +11,7 @@ public static class Programa
 {
     public static int escena;
     private static readonly string[] botones = { "Menu", "Game", "Credits", "Controls", "Exit", "IncluirIzquierda", "IncluirDerecha" };
-    private static readonly string[] metas = { "Azul", "Amarillo", "Naranja" };
+    public static readonly string[] metas = { "Azul", "Amarillo", "Naranja" };
 
     public static void Main()
     {

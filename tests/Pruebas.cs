@@ -9,8 +9,6 @@ using Xunit;
 // Cada prueba parte de una escena recién construida por el anfitrión de example/.
 public class Pruebas
 {
-    private static readonly string[] metas = { "Azul", "Amarillo", "Naranja" };
-
     private static Vector3[] Velocidades()
     {
         return GameObject.vivos.Where(objeto => objeto.tag != null).Select(pez => pez.GetComponent<Rigidbody>().velocity).ToArray();
@@ -85,15 +83,15 @@ public class Pruebas
     {
         Programa.ConstruirEscena(1);
         GestorDeObjetos gestor = GameObject.Find("Gestor").GetComponent<GestorDeObjetos>();
-        for (int i = 0; i < metas.Length; i++)
+        for (int i = 0; i < Programa.metas.Length; i++)
         {
             int vivos = GameObject.vivos.Count;
-            Programa.Fotograma($"Pez{metas[(i + 1) % 3]}>{metas[i]}");
+            Programa.Fotograma($"Pez{Programa.metas[(i + 1) % 3]}>{Programa.metas[i]}");
             Assert.Equal(vivos, GameObject.vivos.Count);
-            GameObject pez = GameObject.vivos.First(objeto => objeto.tag == "Pez" + metas[i]);
-            Programa.Fotograma($"Pez{metas[i]}>{metas[i]}");
+            GameObject pez = GameObject.vivos.First(objeto => objeto.tag == "Pez" + Programa.metas[i]);
+            Programa.Fotograma($"Pez{Programa.metas[i]}>{Programa.metas[i]}");
             Assert.DoesNotContain(pez, GameObject.vivos);
-            Assert.Equal("1", Programa.Texto(metas[i]));
+            Assert.Equal("1", Programa.Texto(Programa.metas[i]));
             Assert.Equal(i + 1, gestor.contadorGlobal);
         }
     }
@@ -102,7 +100,7 @@ public class Pruebas
     public void RondaSeGanaConTodosLosPecesYSePierdeALosSesentaSegundos()
     {
         Programa.ConstruirEscena(1);
-        Programa.Fotograma(string.Join(" ", metas.Select(meta => $"Pez{meta}>{meta} Pez{meta}>{meta}")));
+        Programa.Fotograma(string.Join(" ", Programa.metas.Select(meta => $"Pez{meta}>{meta} Pez{meta}>{meta}")));
         Assert.Equal(4, Programa.escena);
         Programa.ConstruirEscena(1);
         int fotogramas = 0;
